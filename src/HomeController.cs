@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using System.Data.Entity;
+using Microsoft.EntityFrameworkCore;
 using AirlineReservation.Models;
 
 namespace AirlineReservation.Controllers
@@ -22,7 +22,7 @@ namespace AirlineReservation.Controllers
             {
                 Session.Abandon();
                 ViewBag.user = Session["name"];
-                return Redirect("index");
+                return Redirect("Index");
             }
             else
             {
@@ -189,7 +189,7 @@ namespace AirlineReservation.Controllers
            if(result == null)
            {
                ViewBag.searchedContent = result;
-               return View("viewschedules",airlineContext.flightSchedules.ToList());
+               return View("ViewSchedules",airlineContext.flightSchedules.ToList());
            }
            ViewBag.searchedContent = result;
            return View(airlineContext.flightSchedules.ToList());
@@ -220,7 +220,7 @@ namespace AirlineReservation.Controllers
                   {
                   
                       ViewBag.message = "Some Information Is Wrong Mr. "+n.ToUpper();
-                      return View("adminPannel");
+                      return View("AdminPannel");
                   }
 
 
@@ -230,7 +230,7 @@ namespace AirlineReservation.Controllers
                  
 
                   ViewBag.message = "Some Information Is Wrong  ";
-                  return View("adminPannel");
+                  return View("AdminPannel");
               }
            
          }
