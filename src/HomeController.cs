@@ -97,6 +97,7 @@ namespace AirlineReservation.Controllers
         [HttpPost]
         public ActionResult save()
         {
+            if (Session["validity"] == null && airlineContext.admins.Any()) return View("LoginError");
             AdminData admin = new AdminData();
             string user = Request["username"];
             string pass = Request["password"];
@@ -114,6 +115,7 @@ namespace AirlineReservation.Controllers
         [HttpPost]
         public ActionResult ConfirmSchedule()
         {
+            if (Session["validity"] == null) return View("LoginError");
             FlightsDAL flightadd = new FlightsDAL();
             string flightid = Request["flightid"];
             string flightcode = Request["flightcode"];
@@ -143,8 +145,10 @@ namespace AirlineReservation.Controllers
             FlightsDAL Fscheduleedit = new FlightsDAL();
             return View(airlineContext.flightSchedules.Find(id));
         }
+        [HttpPost]
         public ActionResult DeleteSchedule(int id)
         {
+            if (Session["validity"] == null) return View("LoginError");
             FlightsDAL Fscheduleedit = new FlightsDAL();
             try
             {
@@ -181,7 +185,7 @@ namespace AirlineReservation.Controllers
        {
           
            FlightsDAL temp = new FlightsDAL();
-           int id = int.Parse( Request["specific"]);
+           int.TryParse(Request["specific"], out int id);
            flightSchedule result = new flightSchedule();
            result = temp.GetSchedules(id);
             
@@ -201,7 +205,6 @@ namespace AirlineReservation.Controllers
           {
              
               string n = Request["name"];
-              Session["name"] = n;
               string p = Request["password"];
               AdminData a = new AdminData();
               try
@@ -210,6 +213,7 @@ namespace AirlineReservation.Controllers
                   if (check)
                   {
 
+                      Session["name"] = n;
                       Session["validity"] = true;
                       
                       return View("AdminMain");
@@ -237,6 +241,7 @@ namespace AirlineReservation.Controllers
          [HttpPost]
         public ActionResult AddFilghtSchedule()
         {
+            if (Session["validity"] == null) return View("LoginError");
 
             string flightcode = Request["flightcode"];
             string areacode = Request["areacode"];
@@ -265,6 +270,11 @@ namespace AirlineReservation.Controllers
             
 
 
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) airlineContext.Dispose();
+            base.Dispose(disposing);
         }
        public JsonResult GetAdmins()
          {
