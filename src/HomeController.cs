@@ -76,7 +76,6 @@ namespace AirlineReservation.Controllers
         public ActionResult ManageFlightSchedule()
         {
 
-            string n = Request["usern"];
             ViewBag.error = " ManageFlightSchedule";
             return View();
         }
@@ -88,7 +87,6 @@ namespace AirlineReservation.Controllers
 
         public JsonResult ViewScheduleByJson()
         {
-            FlightsDAL flightsschedule = new FlightsDAL();
             return Json(airlineContext.flightSchedules.ToList(),JsonRequestBehavior.AllowGet);
 
 
@@ -142,7 +140,6 @@ namespace AirlineReservation.Controllers
       
         public ActionResult EditSchedule(int id)
         {
-            FlightsDAL Fscheduleedit = new FlightsDAL();
             return View(airlineContext.flightSchedules.Find(id));
         }
         [HttpPost]
@@ -186,8 +183,7 @@ namespace AirlineReservation.Controllers
           
            FlightsDAL temp = new FlightsDAL();
            int.TryParse(Request["specific"], out int id);
-           flightSchedule result = new flightSchedule();
-           result = temp.GetSchedules(id);
+           flightSchedule result = temp.GetSchedules(id);
             
            
            if(result == null)
