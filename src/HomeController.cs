@@ -114,7 +114,7 @@ namespace AirlineReservation.Controllers
         public ActionResult ConfirmSchedule()
         {
             if (Session["validity"] == null) return View("LoginError");
-            FlightsDAL flightadd = new FlightsDAL();
+            FlightsDAL flightupdate = new FlightsDAL();
             string flightid = Request["flightid"];
             string flightcode = Request["flightcode"];
             string areacode = Request["areacode"];
@@ -125,13 +125,13 @@ namespace AirlineReservation.Controllers
             try
             {
 
-                flightadd.UpdateSchedule(flightid, flightcode, areacode, departureTime, arrivalTime, destination);
+                flightupdate.UpdateSchedule(flightid, flightcode, areacode, departureTime, arrivalTime, destination);
                 return View("ManageFlightSchedule");
 
             }
             catch
             {
-                return View("ViewSchedules",flightadd.ViewAllSchedules());
+                return View("ViewSchedules",flightupdate.ViewAllSchedules());
             }
            
             
@@ -146,11 +146,11 @@ namespace AirlineReservation.Controllers
         public ActionResult DeleteSchedule(int id)
         {
             if (Session["validity"] == null) return View("LoginError");
-            FlightsDAL Fscheduleedit = new FlightsDAL();
+            FlightsDAL Fscheduledelete = new FlightsDAL();
             try
             {
-                Fscheduleedit.DeleteSchedule(id);
-                return View("ViewSchedules",Fscheduleedit.ViewAllSchedules());
+                Fscheduledelete.DeleteSchedule(id);
+                return View("ViewSchedules",Fscheduledelete.ViewAllSchedules());
             }
             catch
             {
@@ -181,9 +181,9 @@ namespace AirlineReservation.Controllers
        public ActionResult ViewSpecific()
        {
           
-           FlightsDAL temp = new FlightsDAL();
+           FlightsDAL search = new FlightsDAL();
            int.TryParse(Request["specific"], out int id);
-           flightSchedule result = temp.GetSchedules(id);
+           flightSchedule result = search.GetSchedules(id);
             
            
            if(result == null)
